@@ -855,6 +855,229 @@ namespace tanabata
             return 0;
         }
 
+    //--- メイン処理   ---
+        private static int ActMain()
+        {
+            int     iResult = -1;
+
+            bgmＢＧＭ.Play( IＢＧＭ＿ＢＧＭ１ );
+
+            i現在時刻 = DX.GetNowCount();
+            while( DX.ProcessMessage() == 0 && DX.CheckHitKey( 1 ) == 0 ) {
+            //--- 帳尻合わせ処理 ---
+                while( DX.GetNowCount() - i現在時刻 < D１フレーム時間 )
+                    continue;
+                i現在時刻 = DX.GetNowCount();
+
+            //--- ＦＰＳを計測 ---
+                if( i現在時刻 - iＦＰＳ計測時刻 >= 1000 ) {
+                    iＦＰＳ = iＦＰＳカウンタ;
+                    iＦＰＳカウンタ = 0;
+                    iＦＰＳ計測時刻 = i現在時刻;
+                }
+
+
+            //--- キー入力取得 ---
+                int iピンポイント = DX.GetJoypadInputState( DX.DX_INPUT_KEY_PAD1 );
+                iエッジ入力 = iピンポイント & ~i入力;
+                i入力 = iピンポイント;
+
+            //--- 状態別処理 ---
+                iResult = Act_Frame();
+
+            //--- 描画 ---
+                DrawActScreen();
+                seＳＥ.Play();
+                iＦＰＳカウンタ++;
+
+            //--- アクション終了 ---
+                if( iResult != -1 ) {
+                    break;
+                }
+            }
+
+            // A closed window or Escape leaves iResult at -1 (abnormal end).
+            bgmＢＧＭ.Stop();
+            return iResult;
+        }
+
+    //--- 状態別処理   ---
+        // One frame of the state in iゲーム状態. It returns -1 while the game goes on, else what
+        // ActMain returns: 0 retry, 1 back to the title, 2 after a game clear.
+        private static int Act_Frame()
+        {
+            int     iResult = -1;
+
+            if( iゲーム状態 == I状態＿イベント ) {
+                Event_Act();
+            } else if( iゲーム状態 == I状態＿プレイ ) {
+                Play_Act();
+            } else if( iゲーム状態 == I状態＿ポーズ ) {
+                iResult = Menu_Act();           //ゲームに戻る、タイトルに戻る
+                if( iResult == 0 ) {
+                    iゲーム状態 = I状態＿プレイ;
+                    iResult = -1;
+                }
+            } else if( iゲーム状態 == I状態＿ゲームクリア ) {
+                if( iクリアカウンタ < I最大クリアカウンタ ) {
+                    iクリアカウンタ++;
+                } else if( (iエッジ入力 & kcキーコンフィグ.iキー[Iキー＿決定]) != 0 ) {
+                    seＳＥ.FlagOn( IＳＥ＿決定 );
+                    iResult = 2;
+                }
+            } else if( iゲーム状態 == I状態＿ゲームオーバー ) {
+                if( iオーバーカウンタ < I最大オーバーカウンタ ) {
+                    iオーバーカウンタ++;
+                } else {
+                    iResult = Menu_Act();       //リトライ、タイトルに戻る
+                }
+            }
+
+            return iResult;
+        }
+
+    //--- イベント進行     ---
+        private static void Event_Act()
+        {
+            // The ▼ wait ends on a newly pressed decide key.
+            if( bキーウェイトフラグ == true ) {
+                if( (iエッジ入力 & kcキーコンフィグ.iキー[Iキー＿決定]) != 0 ) {
+                    bキーウェイトフラグ = false;
+                }
+                return;
+            }
+            i文字表示カウンタ++;
+            if( i文字表示カウンタ < I文字表示時間 ) {
+                return;
+            }
+            i文字表示カウンタ = 0;
+
+            // One script character per step: G+n face, B wait, @ new line, C clear, E end, any
+            // other character is shown.
+            string s行 = (string)as文章[i参照行位置];
+            if( s行.StartsWith( "G" ) ) {
+                iイベントＣタイプ = int.Parse( s行.Substring( 1 ) );
+                i参照文字位置 = s行.Length;
+            } else {
+                string s文字 = s行.Substring( i参照文字位置, 1 );
+                i参照文字位置++;
+                if( s文字 == "B" ) {
+                    bキーウェイトフラグ = true;
+                } else if( s文字 == "@" ) {
+                    Kaigyou();
+                } else if( s文字 == "C" ) {
+                    for( int i=0; i<Sテキストバッファ高; i++ ) {
+                        sテキストバッファ[i] = string.Empty;
+                    }
+                    i描画カーソルＸ = 0;
+                    i描画カーソルＹ = 0;
+                } else if( s文字 == "E" ) {
+                    bイベント終了フラグ = true;
+                } else {
+                    if( i描画カーソルＸ >= Sテキストバッファ幅 ) {
+                        Kaigyou();
+                    }
+                    sテキストバッファ[i描画カーソルＹ] += s文字;
+                    i描画カーソルＸ++;
+                }
+            }
+            if( i参照文字位置 >= s行.Length ) {
+                i参照行位置++;
+                i参照文字位置 = 0;
+            }
+
+            if( bイベント終了フラグ == true ) {
+                if( iイベント番号 == Iイベント＿スタート || iイベント番号 == Iイベント＿逢瀬 ) {
+                    iゲーム状態 = I状態＿プレイ;
+                } else if( iイベント番号 == Iイベント＿ゲームクリア || iイベント番号 == Iイベント＿ゲームクリア２ ) {
+                    iクリアカウンタ = 0;
+                    iゲーム状態 = I状態＿ゲームクリア;
+                } else {
+                    iオーバーカウンタ = 0;
+                    iカーソル位置 = 0;
+                    i最大カーソル位置 = 1;
+                    iゲーム状態 = I状態＿ゲームオーバー;
+                }
+            }
+        }
+
+    //--- プレイ進行     ---
+        private static void Play_Act()
+        {
+            if( (iエッジ入力 & kcキーコンフィグ.iキー[Iキー＿ポーズ]) != 0 ) {
+                iカーソル位置 = 0;
+                i最大カーソル位置 = 1;
+                iゲーム状態 = I状態＿ポーズ;
+                return;
+            }
+
+            // A bullet type's held-key refire waits for its interval from the data file.
+            for( int i=0; i<IＰ弾タイプ最大数; i++ ) {
+                if( iＰ弾フラグ[i] == DX.TRUE ) {
+                    iＰ弾カウンタ[i]++;
+                    if( iＰ弾カウンタ[i] >= pbtＰ弾タイプ[i].i最大カウンタ ) {
+                        iＰ弾フラグ[i] = DX.FALSE;
+                    }
+                }
+            }
+
+            P_Act();
+            PBullet_Move();
+            C_Act();
+            E_Appearance();
+            E_Act();
+            Hit_Enemy();
+            Explode();
+            Popup();
+
+        //--- 時間 ---
+            i時間カウンタ++;
+            if( i時間カウンタ >= I最大時間カウンタ ) {
+                i時間カウンタ = 0;
+                i時間秒++;
+                if( i時間秒 >= 60 ) {
+                    i時間秒 = 0;
+                    i時間分++;
+                }
+            }
+            i表示時間カウンタ++;
+            if( i表示時間カウンタ >= I最大表示時間カウンタ ) {
+                i表示時間カウンタ = 0;
+                i表示分++;
+                if( i表示分 >= 60 ) {
+                    i表示分 = 0;
+                    i表示時間++;
+                }
+            }
+            Check_Clock();
+        }
+
+    //--- 二択メニュー     ---
+        // Up and down move the cursor with wrapping as on the title. It returns the cursor on a
+        // newly pressed decide key, else -1.
+        private static int Menu_Act()
+        {
+            if( (iエッジ入力 & DX.PAD_INPUT_DOWN) != 0 ) {
+                iカーソル位置++;
+                if( iカーソル位置 > i最大カーソル位置 ) {
+                    iカーソル位置 = 0;
+                }
+                seＳＥ.FlagOn( IＳＥ＿セレクト );
+            }
+            if( (iエッジ入力 & DX.PAD_INPUT_UP) != 0 ) {
+                iカーソル位置--;
+                if( iカーソル位置 < 0 ) {
+                    iカーソル位置 = i最大カーソル位置;
+                }
+                seＳＥ.FlagOn( IＳＥ＿セレクト );
+            }
+            if( (iエッジ入力 & kcキーコンフィグ.iキー[Iキー＿決定]) != 0 ) {
+                seＳＥ.FlagOn( IＳＥ＿決定 );
+                return iカーソル位置;
+            }
+            return -1;
+        }
+
     //--- イベント処理     ---
         private static void EventInit()
         {
@@ -1059,9 +1282,8 @@ namespace tanabata
             }
             plプレイヤー.Move( iSpdX, iSpdY );
     
-            // A shot fires on the press edge, or while the key is held if no bullet of that type
-            // is currently flagged alive. Holding therefore refires as soon as the last bullet of
-            // that type is gone.
+            // A shot fires on the press edge, or while the key is held once the type's flag is
+            // down. Play_Act lowers it when the type's refire interval has passed.
             if( (iエッジ入力 & kcキーコンフィグ.iキー[Iキー＿ショット]) != 0
              || (iＰ弾フラグ[IＰ弾＿ショット] == DX.FALSE && (i入力 & kcキーコンフィグ.iキー[Iキー＿ショット]) != 0) ) {
                 plプレイヤー.Shot( IＰ弾＿ショット );

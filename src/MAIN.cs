@@ -450,6 +450,7 @@ namespace tanabata
 				}
 
                 GAME.ScoreAdd(h);
+                GAME.PopAdd((int)dＸ, (int)dＹ, h.ToString(), DX.GetColor(255, 255, 255));
 				i使用中フラグ = 0;
 				i使用数--;
 				return true;
