@@ -612,12 +612,43 @@ namespace tanabata
             i現在時刻 = DX.GetNowCount();
             // Each menu loop ends when the window closes or Escape is pressed. It then returns -1.
             while( DX.ProcessMessage() == 0 && DX.CheckHitKey( 1 ) == 0 ) {
-            //--- フレーム開始、キー入力取得 ---
-                Frame_Start();
+            //--- 帳尻合わせ処理 ---
+                while( DX.GetNowCount() - i現在時刻 < D１フレーム時間 )
+                    continue;
+                i現在時刻 = DX.GetNowCount();
 
-            //--- カーソル制御 ---
-                iResult = Menu_Act();
-                if( iResult != -1 ) {
+            //--- ＦＰＳを計測 ---
+                if( i現在時刻 - iＦＰＳ計測時刻 >= 1000 ) {
+                    iＦＰＳ = iＦＰＳカウンタ;
+                    iＦＰＳカウンタ = 0;
+                    iＦＰＳ計測時刻 = i現在時刻;
+                }
+
+
+            //--- キー入力取得、カーソル制御 ---
+                int iピンポイント = DX.GetJoypadInputState( DX.DX_INPUT_KEY_PAD1 );
+                // Edge input keeps only the bits that are down this frame but were up last frame.
+                // For example, previous 0b0110 and current 0b0011 give 0b0001. This is why a held
+                // key fires once on the menus.
+                iエッジ入力 = iピンポイント & ~i入力;
+                i入力 = iピンポイント;
+                if( (iエッジ入力 & DX.PAD_INPUT_DOWN) != 0 ) {
+                    iカーソル位置++;
+                    if( iカーソル位置 > i最大カーソル位置 ) {
+                        iカーソル位置 = 0;
+                    }
+                    seＳＥ.FlagOn( IＳＥ＿セレクト );
+                }
+                if( (iエッジ入力 & DX.PAD_INPUT_UP) != 0 ) {
+                    iカーソル位置--;
+                    if( iカーソル位置 < 0 ) {
+                        iカーソル位置 = i最大カーソル位置;
+                    }
+                    seＳＥ.FlagOn( IＳＥ＿セレクト );
+                }
+                if( (iエッジ入力 & kcキーコンフィグ.iキー[Iキー＿決定]) != 0 ) {
+                    seＳＥ.FlagOn( IＳＥ＿決定 );
+                    iResult = iカーソル位置;
                     bExitFlag = true;
                 }
 
@@ -673,10 +704,23 @@ namespace tanabata
 
             i現在時刻 = DX.GetNowCount();
             while( DX.ProcessMessage() == 0 && DX.CheckHitKey( 1 ) == 0 ) {
-            //--- フレーム開始、キー入力取得 ---
-                Frame_Start();
+            //--- 帳尻合わせ処理 ---
+                while( DX.GetNowCount() - i現在時刻 < D１フレーム時間 )
+                    continue;
+                i現在時刻 = DX.GetNowCount();
 
-            //--- カーソル制御 ---
+            //--- ＦＰＳを計測 ---
+                if( i現在時刻 - iＦＰＳ計測時刻 >= 1000 ) {
+                    iＦＰＳ = iＦＰＳカウンタ;
+                    iＦＰＳカウンタ = 0;
+                    iＦＰＳ計測時刻 = i現在時刻;
+                }
+
+
+            //--- キー入力取得、カーソル制御 ---
+                int iピンポイント = DX.GetJoypadInputState( DX.DX_INPUT_KEY_PAD1 );
+                iエッジ入力 = iピンポイント & ~i入力;
+                i入力 = iピンポイント;
                 if( (iエッジ入力 & DX.PAD_INPUT_DOWN) != 0 ) {
                     iカーソル位置++;
                     if( iカーソル位置 > i最大カーソル位置 ) {
@@ -820,8 +864,23 @@ namespace tanabata
 
             i現在時刻 = DX.GetNowCount();
             while( DX.ProcessMessage() == 0 && DX.CheckHitKey( 1 ) == 0 ) {
-            //--- フレーム開始、キー入力取得 ---
-                Frame_Start();
+            //--- 帳尻合わせ処理 ---
+                while( DX.GetNowCount() - i現在時刻 < D１フレーム時間 )
+                    continue;
+                i現在時刻 = DX.GetNowCount();
+
+            //--- ＦＰＳを計測 ---
+                if( i現在時刻 - iＦＰＳ計測時刻 >= 1000 ) {
+                    iＦＰＳ = iＦＰＳカウンタ;
+                    iＦＰＳカウンタ = 0;
+                    iＦＰＳ計測時刻 = i現在時刻;
+                }
+
+
+            //--- キー入力取得 ---
+                int iピンポイント = DX.GetJoypadInputState( DX.DX_INPUT_KEY_PAD1 );
+                iエッジ入力 = iピンポイント & ~i入力;
+                i入力 = iピンポイント;
 
             //--- 状態別処理 ---
                 iResult = Act_Frame();
@@ -993,35 +1052,9 @@ namespace tanabata
             Check_Clock();
         }
 
-    //--- フレーム開始     ---
-        // Waits out the rest of the frame, counts the FPS and reads the pad. The title, key config
-        // and action loops each call it once a frame.
-        private static void Frame_Start()
-        {
-        //--- 帳尻合わせ処理 ---
-            while( DX.GetNowCount() - i現在時刻 < D１フレーム時間 )
-                continue;
-            i現在時刻 = DX.GetNowCount();
-
-        //--- ＦＰＳを計測 ---
-            if( i現在時刻 - iＦＰＳ計測時刻 >= 1000 ) {
-                iＦＰＳ = iＦＰＳカウンタ;
-                iＦＰＳカウンタ = 0;
-                iＦＰＳ計測時刻 = i現在時刻;
-            }
-
-        //--- キー入力取得 ---
-            int iピンポイント = DX.GetJoypadInputState( DX.DX_INPUT_KEY_PAD1 );
-            // Edge input keeps only the bits that are down this frame but were up last frame.
-            // For example, previous 0b0110 and current 0b0011 give 0b0001. This is why a held
-            // key fires once on the menus.
-            iエッジ入力 = iピンポイント & ~i入力;
-            i入力 = iピンポイント;
-        }
-
     //--- 二択メニュー     ---
-        // Up and down move the cursor and wrap at both ends. It returns the cursor on a newly
-        // pressed decide key, else -1. The title, pause and game-over menus share it.
+        // Up and down move the cursor with wrapping as on the title. It returns the cursor on a
+        // newly pressed decide key, else -1.
         private static int Menu_Act()
         {
             if( (iエッジ入力 & DX.PAD_INPUT_DOWN) != 0 ) {
