@@ -1329,9 +1329,9 @@ namespace tanabata
             if( b逢瀬フラグ == false && Math.Abs( chキャラ[0].GetX() - chキャラ[1].GetX() ) < IＣＣサイズ/2 ) {
                 b逢瀬フラグ = true;
                 EventReady( Iイベント＿逢瀬 );
-                // The meeting bonus grows with how early the meeting happens. At display time
-                // 20:30 it is ((24-20)*60+30)*50 = 13500.
-                ScoreAdd( ((24-i表示時間)*60+i表示分)*50 );
+                // The meeting bonus is 50 per minute left until 24:00. At display time
+                // 20:30 it is ((24-20)*60-30)*50 = 10500.
+                ScoreAdd( ((24-i表示時間)*60-i表示分)*50 );
             }
             // After meeting, both speeds stay 0, so the characters stop where they met.
             if( b逢瀬フラグ == false ) {
