@@ -1269,18 +1269,18 @@ namespace tanabata
             int iSpdY = 0;
 
             if( (i入力 & DX.PAD_INPUT_UP) != 0 ) {
-                iSpdX--;
-            }
-            if( (i入力 & DX.PAD_INPUT_DOWN) != 0 ) {
-                iSpdX++;
-            }
-            if( (i入力 & DX.PAD_INPUT_LEFT) != 0 ) {
                 iSpdY--;
             }
-            if( (i入力 & DX.PAD_INPUT_RIGHT) != 0 ) {
+            if( (i入力 & DX.PAD_INPUT_DOWN) != 0 ) {
                 iSpdY++;
             }
-            plプレイヤー.Move( iSpdX, iSpdY );
+            if( (i入力 & DX.PAD_INPUT_LEFT) != 0 ) {
+                iSpdX--;
+            }
+            if( (i入力 & DX.PAD_INPUT_RIGHT) != 0 ) {
+                iSpdX++;
+            }
+            plプレイヤー.Move( iSpdY, iSpdX );
     
             // A shot fires on the press edge, or while the key is held once the type's flag is
             // down. Play_Act lowers it when the type's refire interval has passed.
