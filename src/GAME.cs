@@ -626,12 +626,12 @@ namespace tanabata
 
 
             //--- キー入力取得、カーソル制御 ---
-                int iピンポイント = DX.GetJoypadInputState( DX.DX_INPUT_KEY_PAD1 );
+                int i今回入力 = DX.GetJoypadInputState( DX.DX_INPUT_KEY_PAD1 );
                 // Edge input keeps only the bits that are down this frame but were up last frame.
                 // For example, previous 0b0110 and current 0b0011 give 0b0001. This is why a held
                 // key fires once on the menus.
-                iエッジ入力 = iピンポイント & ~i入力;
-                i入力 = iピンポイント;
+                iエッジ入力 = i今回入力 & ~i入力;
+                i入力 = i今回入力;
                 if( (iエッジ入力 & DX.PAD_INPUT_DOWN) != 0 ) {
                     iカーソル位置++;
                     if( iカーソル位置 > i最大カーソル位置 ) {
@@ -718,9 +718,9 @@ namespace tanabata
 
 
             //--- キー入力取得、カーソル制御 ---
-                int iピンポイント = DX.GetJoypadInputState( DX.DX_INPUT_KEY_PAD1 );
-                iエッジ入力 = iピンポイント & ~i入力;
-                i入力 = iピンポイント;
+                int i今回入力 = DX.GetJoypadInputState( DX.DX_INPUT_KEY_PAD1 );
+                iエッジ入力 = i今回入力 & ~i入力;
+                i入力 = i今回入力;
                 if( (iエッジ入力 & DX.PAD_INPUT_DOWN) != 0 ) {
                     iカーソル位置++;
                     if( iカーソル位置 > i最大カーソル位置 ) {
@@ -878,9 +878,9 @@ namespace tanabata
 
 
             //--- キー入力取得 ---
-                int iピンポイント = DX.GetJoypadInputState( DX.DX_INPUT_KEY_PAD1 );
-                iエッジ入力 = iピンポイント & ~i入力;
-                i入力 = iピンポイント;
+                int i今回入力 = DX.GetJoypadInputState( DX.DX_INPUT_KEY_PAD1 );
+                iエッジ入力 = i今回入力 & ~i入力;
+                i入力 = i今回入力;
 
             //--- 状態別処理 ---
                 iResult = Act_Frame();
@@ -1539,7 +1539,7 @@ namespace tanabata
         {
             int iチェック数 = i敵使用数;
             int i使用数 = 0;
-            double dピンポイント距離 = 0.0d;
+            double d距離 = 0.0d;
             double dMax距離 = 0.0d;
 
             for( int i=0; i<IＥ最大数; i++ ) {
@@ -1548,10 +1548,10 @@ namespace tanabata
                 }
                 i使用数++;
                 // Squared distance is enough for comparing distances, so no square root is taken.
-                dピンポイント距離 = Math.Pow( (wd基準Ｘ - en敵[i].GetX()), 2.0d ) + Math.Pow( (wd基準Ｙ - en敵[i].GetY()), 2.0d );
+                d距離 = Math.Pow( (wd基準Ｘ - en敵[i].GetX()), 2.0d ) + Math.Pow( (wd基準Ｙ - en敵[i].GetY()), 2.0d );
                 // This keeps the enemy with the greatest distance from the reference point.
-                if( dピンポイント距離 > dMax距離 ) {
-                    dMax距離 = dピンポイント距離;
+                if( d距離 > dMax距離 ) {
+                    dMax距離 = d距離;
                     wdＸ = en敵[i].GetX();
                     wdＹ = en敵[i].GetY();
                 }
@@ -1795,13 +1795,13 @@ namespace tanabata
         {
             int i桁数計算用 = 0;
             int i表示数 = 0;
-            int iピンポイント10 = 10;
+            int i位取り = 10;
 
             // This counts the digits of the value minus one. For example, 305 gives 2 because 10
             // and 100 are both <= 305 and 1000 is not.
-            while( iピンポイント10 <= i数値 ) {
+            while( i位取り <= i数値 ) {
                 i桁数計算用++;
-                iピンポイント10 *= 10;
+                i位取り *= 10;
             }
             // Digits are drawn right to left from the ones place. Positions beyond the value's
             // length show 0, so 305 in 5 digits reads 00305. The value is never clipped to the
