@@ -117,8 +117,8 @@ namespace tanabata
         const int           I最大オーバーカウンタ = 60;
         const int           I最大クリアカウンタ = 120;
 
-        const int           Sテキストバッファ幅 = 25;
-        const int           Sテキストバッファ高 = 5;
+        const int           Iテキストバッファ幅 = 25;
+        const int           Iテキストバッファ高 = 5;
         const int           I文字表示時間 = 3;
         const int           I点滅時間 = 10;
         const int           Iフォントサイズ = 16;
@@ -319,14 +319,14 @@ namespace tanabata
         private static bool         bイベント終了フラグ = false;
 
         private static ArrayList    as文章 = new ArrayList();
-        private static string[]     sテキストバッファ = new string[Sテキストバッファ高];
+        private static string[]     sテキストバッファ = new string[Iテキストバッファ高];
         private static int          iイベントキャラ = 0;
         private static int          iイベントＣタイプ = 0;
 
         private static bool         bキーウェイトフラグ = false;
         private static int          i文字表示カウンタ = 0;
         private static int          i点滅カウンタ = 0;
-        private static bool         i点滅スイッチ = false;
+        private static bool         b点滅スイッチ = false;
         private static int          i描画カーソルＸ = 0;
         private static int          i描画カーソルＹ = 0;
         private static int          i参照行位置 = 0;
@@ -760,7 +760,7 @@ namespace tanabata
                 }
 
             //--- 描画 ---
-                DrawKeyConfigInit();
+                DrawKeyConfigScreen();
                 seＳＥ.Play();
                 iＦＰＳカウンタ++;
 
@@ -774,7 +774,7 @@ namespace tanabata
         }
 
     //--- 描画処理     ---
-        private static void DrawKeyConfigInit()
+        private static void DrawKeyConfigScreen()
         {
             DX.ClearDrawScreen();
             DX.DrawString( 330, 100, "キーコンフィグ", DX.GetColor( 255,255,255 ) );
@@ -966,7 +966,7 @@ namespace tanabata
                 } else if( s文字 == "@" ) {
                     Kaigyou();
                 } else if( s文字 == "C" ) {
-                    for( int i=0; i<Sテキストバッファ高; i++ ) {
+                    for( int i=0; i<Iテキストバッファ高; i++ ) {
                         sテキストバッファ[i] = string.Empty;
                     }
                     i描画カーソルＸ = 0;
@@ -974,7 +974,7 @@ namespace tanabata
                 } else if( s文字 == "E" ) {
                     bイベント終了フラグ = true;
                 } else {
-                    if( i描画カーソルＸ >= Sテキストバッファ幅 ) {
+                    if( i描画カーソルＸ >= Iテキストバッファ幅 ) {
                         Kaigyou();
                     }
                     sテキストバッファ[i描画カーソルＹ] += s文字;
@@ -1167,7 +1167,7 @@ namespace tanabata
 
             // The display buffer is cleared so text from the previous event does not carry over
             // into the next one.
-            for( int i=0; i<Sテキストバッファ高; i++ ) {
+            for( int i=0; i<Iテキストバッファ高; i++ ) {
                 sテキストバッファ[i] = string.Empty;
             }
             iイベントキャラ = 0;
@@ -1645,11 +1645,11 @@ namespace tanabata
             i描画カーソルＸ = 0;
             // When the cursor passes the last of the 5 lines, all lines scroll up by one and the
             // bottom line is cleared. The cursor stays on the last line.
-            if( i描画カーソルＹ >= Sテキストバッファ高 ) {
-                for( int i=1; i<Sテキストバッファ高; i++ ) {
+            if( i描画カーソルＹ >= Iテキストバッファ高 ) {
+                for( int i=1; i<Iテキストバッファ高; i++ ) {
                     sテキストバッファ[i-1] = sテキストバッファ[i];
                 }
-                sテキストバッファ[Sテキストバッファ高-1] = string.Empty;
+                sテキストバッファ[Iテキストバッファ高-1] = string.Empty;
                 i描画カーソルＹ--;
             }
         }
@@ -1741,7 +1741,7 @@ namespace tanabata
                     // expression index.
                     DX.DrawExtendGraph( I窓ベースＸ+5, I枠ベースＹ+270, I窓ベースＸ+69, I枠ベースＹ+334, iＰ表情ＧＨ[iイベントＣタイプ], DX.TRUE );
                 }
-                for( int i=0; i<Sテキストバッファ高; i++ ) {
+                for( int i=0; i<Iテキストバッファ高; i++ ) {
                     DX.DrawString( I窓ベースＸ+75, I窓ベースＹ+10+i*17, sテキストバッファ[i], DX.GetColor( 255,255,255 ) );
                 }
                 if( bキーウェイトフラグ == true ) {
@@ -1749,10 +1749,10 @@ namespace tanabata
                     // frames.
                     if( i点滅カウンタ > I点滅時間 ) {
                         i点滅カウンタ = 0;
-                        i点滅スイッチ = !i点滅スイッチ;
+                        b点滅スイッチ = !b点滅スイッチ;
                     }
                     i点滅カウンタ++;
-                    if( i点滅スイッチ == true ) {
+                    if( b点滅スイッチ == true ) {
                         DX.DrawString( I窓ベースＸ+75+i描画カーソルＸ*17, I窓ベースＹ+10+i描画カーソルＹ*17, "▼", DX.GetColor( 255,255,255 ) );
                     }
                 }
