@@ -1198,7 +1198,7 @@ namespace tanabata
             int i使用数 = 0;
             int jチェック数 = 0;
             int j使用数 = 0;
-            int iHitIndex = 0;
+            int i反射弾タイプ = 0;
 
             iチェック数 = i敵使用数;
             i使用数 = 0;
@@ -1235,13 +1235,13 @@ namespace tanabata
                  && en敵[i].HitCheck( plプレイヤー.GetX(), plプレイヤー.GetY(), IＰ反ＨサイズＸ, IＰ反ＨサイズＹ ) == true ) {
                     //敵をエネルギー弾と思って処理
                     if( en敵[i].GetMyType() <= 1 ) {
-                        iHitIndex = 2;      //敵が右から飛来
+                        i反射弾タイプ = IＰ弾＿雨;      //反射した雨
                     } else {
-                        iHitIndex = 3;      //敵が左から飛来
+                        i反射弾タイプ = IＰ弾＿雷;      //反射した雷
                     }
                     // The reflected shot starts at the enemy's position and moves with its
                     // velocity negated, so it goes back the way the enemy came.
-                    plプレイヤー.ReflectShot( en敵[i].GetX(), en敵[i].GetY(), iHitIndex, -en敵[i].GetVX(), -en敵[i].GetVY() );
+                    plプレイヤー.ReflectShot( en敵[i].GetX(), en敵[i].GetY(), i反射弾タイプ, -en敵[i].GetVX(), -en敵[i].GetVY() );
                     en敵[i].Delete( ref i敵使用数 );
                 } else {
                     if( en敵[i].HitCheck( plプレイヤー.GetX(), plプレイヤー.GetY(), IＰ実ＨサイズＸ, IＰ実ＨサイズＹ ) == true ) {
