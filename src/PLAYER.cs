@@ -50,8 +50,8 @@ namespace tanabata
 			i左右フラグ = 0;
 			bリフレクフラグ = false;
 			iリフレクカウンタ = 0;
-			iＨＰ = 100;
-			iＥＮ = 1000;
+			iＨＰ = GAME.IＰ最大ＨＰ;
+			iＥＮ = GAME.IＰ最大ＥＮ;
 			b無敵フラグ = false;
 			i無敵カウンタ = 0;
 		}
@@ -67,23 +67,23 @@ namespace tanabata
 			{
 				// Diagonal input divides by √2 so diagonal speed stays 5, e.g. each axis moves
 				// about 3.54.
-				dＸ移動 = 5 * i左右フラグ / Math.Sqrt(2);
-				dＹ移動 = 5 * i上下フラグ / Math.Sqrt(2);
+				dＸ移動 = GAME.DＰ移動速度 * i左右フラグ / Math.Sqrt(2);
+				dＹ移動 = GAME.DＰ移動速度 * i上下フラグ / Math.Sqrt(2);
 			} 
 			else 
 			{
-				dＸ移動 = 5 * i左右フラグ ;
-				dＹ移動 = 5 * i上下フラグ ;
+				dＸ移動 = GAME.DＰ移動速度 * i左右フラグ ;
+				dＹ移動 = GAME.DＰ移動速度 * i上下フラグ ;
 			}
 
 			//画面からはみ出ないように
-			if (dＸ + dＸ移動 - 8 > 0 && dＸ + dＸ移動 + 8 < 600) 
+			if (dＸ + dＸ移動 - GAME.IＰ実ＨサイズＸ > 0 && dＸ + dＸ移動 + GAME.IＰ実ＨサイズＸ < GAME.I画面幅) 
 			{
 				dＸ += dＸ移動;
 			}
 			// Vertical range keeps the ship's 20-pixel half height inside 180..480, the lower part
 			// of the screen.
-			if (dＹ + dＹ移動 - 20 > 180 && dＹ + dＹ移動 + 20 < 480) 
+			if (dＹ + dＹ移動 - GAME.IＰ実ＨサイズＹ > GAME.IＰ移動Ｙ下限 && dＹ + dＹ移動 + GAME.IＰ実ＨサイズＹ < GAME.IＰ移動Ｙ上限) 
 			{
 				dＹ += dＹ移動;
 			}
@@ -94,7 +94,7 @@ namespace tanabata
 				iリフレクカウンタ++;
 				// With 逢瀬フラグ on the reflect lasts 72 frames instead of 60; ending it resets the
 				// reflect bonus streak.
-				if (GAME.b逢瀬フラグ == false && iリフレクカウンタ >= 60 || GAME.b逢瀬フラグ && iリフレクカウンタ >= 60 * 1.2)
+				if (GAME.b逢瀬フラグ == false && iリフレクカウンタ >= GAME.IＰ最大リフレクカウンタ || GAME.b逢瀬フラグ && iリフレクカウンタ >= GAME.IＰ最大リフレクカウンタ * 1.2)
 				{
 					iリフレクカウンタ = 0;
 					bリフレクフラグ = false;
@@ -106,7 +106,7 @@ namespace tanabata
 			if (b無敵フラグ) 
 			{
 				i無敵カウンタ++;
-				if (i無敵カウンタ >= 60) 
+				if (i無敵カウンタ >= GAME.IＰ最大無敵カウンタ) 
 				{
 					i無敵カウンタ = 0;
 					b無敵フラグ = false;
@@ -126,7 +126,7 @@ namespace tanabata
 				{
 					// Energy is charged once per call if any of the bullets was added, not per
 					// bullet.
-					if (GAME.PBulletAdd(dＸ, dＹ - 32, wi選択弾タイプ, 0, 0 - GAME.pbtＰ弾タイプ[wi選択弾タイプ].d速度) == true) 
+					if (GAME.PBulletAdd(dＸ, dＹ - GAME.IＰＣＨサイズ, wi選択弾タイプ, 0, 0 - GAME.pbtＰ弾タイプ[wi選択弾タイプ].d速度) == true) 
 					{
 						b発射フラグ = true;
 					}
@@ -135,11 +135,11 @@ namespace tanabata
 						// Diagonal bullets split the speed across both axes so they travel as fast
 						// as the straight one.
 						d倍率 = GAME.pbtＰ弾タイプ[wi選択弾タイプ].d速度 / Math.Sqrt(2);
-						if (GAME.PBulletAdd(dＸ, dＹ - 32, wi選択弾タイプ, 0 - d倍率, 0 - d倍率) == true) 
+						if (GAME.PBulletAdd(dＸ, dＹ - GAME.IＰＣＨサイズ, wi選択弾タイプ, 0 - d倍率, 0 - d倍率) == true) 
 						{
 							b発射フラグ = true;
 						}
-						if (GAME.PBulletAdd(dＸ, dＹ - 32, wi選択弾タイプ, d倍率, 0 - d倍率) == true) 
+						if (GAME.PBulletAdd(dＸ, dＹ - GAME.IＰＣＨサイズ, wi選択弾タイプ, d倍率, 0 - d倍率) == true) 
 						{
 							b発射フラグ = true;
 						}
@@ -154,11 +154,11 @@ namespace tanabata
 						d補正 = GAME.pbtＰ弾タイプ[wi選択弾タイプ].iＨサイズＹ;
 						for (int cnt = 0; cnt < 2; cnt++) 
 						{
-							if (GAME.PBulletAdd(dＸ - 32, dＹ - d補正 + d補正 * 2 * cnt, wi選択弾タイプ, 0 - GAME.pbtＰ弾タイプ[wi選択弾タイプ].d速度, 0) == true) 
+							if (GAME.PBulletAdd(dＸ - GAME.IＰＣＨサイズ, dＹ - d補正 + d補正 * 2 * cnt, wi選択弾タイプ, 0 - GAME.pbtＰ弾タイプ[wi選択弾タイプ].d速度, 0) == true) 
 							{
 								b発射フラグ = true;
 							}
-							if (GAME.PBulletAdd(dＸ + 32, dＹ - d補正 + d補正 * 2 * cnt, wi選択弾タイプ, GAME.pbtＰ弾タイプ[wi選択弾タイプ].d速度, 0) == true) 
+							if (GAME.PBulletAdd(dＸ + GAME.IＰＣＨサイズ, dＹ - d補正 + d補正 * 2 * cnt, wi選択弾タイプ, GAME.pbtＰ弾タイプ[wi選択弾タイプ].d速度, 0) == true) 
 							{
 								b発射フラグ = true;
 							}
@@ -166,11 +166,11 @@ namespace tanabata
 					} 
 					else 
 					{
-						if (GAME.PBulletAdd(dＸ - 32, dＹ, wi選択弾タイプ, 0 - GAME.pbtＰ弾タイプ[wi選択弾タイプ].d速度, 0) == true) 
+						if (GAME.PBulletAdd(dＸ - GAME.IＰＣＨサイズ, dＹ, wi選択弾タイプ, 0 - GAME.pbtＰ弾タイプ[wi選択弾タイプ].d速度, 0) == true) 
 						{
 							b発射フラグ = true;
 						}
-						if (GAME.PBulletAdd(dＸ + 32, dＹ, wi選択弾タイプ, GAME.pbtＰ弾タイプ[wi選択弾タイプ].d速度, 0) == true) 
+						if (GAME.PBulletAdd(dＸ + GAME.IＰＣＨサイズ, dＹ, wi選択弾タイプ, GAME.pbtＰ弾タイプ[wi選択弾タイプ].d速度, 0) == true) 
 						{
 							b発射フラグ = true;
 						}
@@ -204,7 +204,7 @@ namespace tanabata
 			bool b発動フラグ;
 
 			//消費エネルギーとリフレクフラグの確認
-			if (iＥＮ > 300 && ((!bリフレクフラグ) || (GAME.b逢瀬フラグ == false && iリフレクカウンタ >= 50) || (GAME.b逢瀬フラグ && iリフレクカウンタ >= 62))) 
+			if (iＥＮ > GAME.IＰリフレクＥＮ && ((!bリフレクフラグ) || (GAME.b逢瀬フラグ == false && iリフレクカウンタ >= 50) || (GAME.b逢瀬フラグ && iリフレクカウンタ >= 62))) 
 			{
 				b発動フラグ = true;
 			} 
@@ -215,7 +215,7 @@ namespace tanabata
 
 			//リフレクト処理
 			if (b発動フラグ) {
-				iＥＮ -= 300;
+				iＥＮ -= GAME.IＰリフレクＥＮ;
 				bリフレクフラグ = true;
 				iリフレクカウンタ = 0;
 			}
@@ -227,33 +227,33 @@ namespace tanabata
 			{
 				iＨＰ -= iダメージ;
 				// A negative damage value heals, capped at 100.
-				if (iＨＰ > 100) 
+				if (iＨＰ > GAME.IＰ最大ＨＰ) 
 				{
-					iＨＰ = 100;
+					iＨＰ = GAME.IＰ最大ＨＰ;
 				}
 				if (iＨＰ <= 0) 
 				{
 					iＨＰ = 0;
 					if (GAME.b逢瀬フラグ) 
 					{
-						GAME.EventReady(81);
+						GAME.EventReady(GAME.Iイベント＿ゲームクリア２);
 					} 
 					else 
 					{
-						GAME.EventReady(90); //HP0脱落フラグ
+						GAME.EventReady(GAME.Iイベント＿音の精ＨＰ０); //HP0脱落フラグ
 					}
 				}
 				b無敵フラグ = true;
 				i無敵カウンタ = 0;
-				GAME.seＳＥ.FlagOn(7);
+				GAME.seＳＥ.FlagOn(GAME.IＳＥ＿Ｐダメージ);
 			}
 		}
 		public void EnergyCharge(int i増加量) 
 		{
 			iＥＮ += i増加量;
-			if (iＥＮ > 1000) 
+			if (iＥＮ > GAME.IＰ最大ＥＮ) 
 			{
-				iＥＮ = 1000;
+				iＥＮ = GAME.IＰ最大ＥＮ;
 			}
 		}
 		public void Draw() {
@@ -281,7 +281,7 @@ namespace tanabata
 			}
 
 			//描画処理
-			DX.DrawGraph((int)(dＸ - 32), (int)(dＹ - 32), GAME.iプレイヤーＧＨ[i種類, i点滅フラグ], DX.TRUE);
+			DX.DrawGraph((int)(dＸ - GAME.IＰＣＨサイズ), (int)(dＹ - GAME.IＰＣＨサイズ), GAME.iプレイヤーＧＨ[i種類, i点滅フラグ], DX.TRUE);
 
 			//描画モードを戻す
 			if (b無敵フラグ == true) 
@@ -293,7 +293,7 @@ namespace tanabata
 			if (bリフレクフラグ) 
 			{
 				DX.SetDrawBlendMode(DX.DX_BLENDMODE_ALPHA, 127);
-				DX.DrawGraph((int)(dＸ - 32), (int)(dＹ - 32), GAME.iプレイヤーＧＨ[3, i点滅フラグ], DX.TRUE);
+				DX.DrawGraph((int)(dＸ - GAME.IＰＣＨサイズ), (int)(dＹ - GAME.IＰＣＨサイズ), GAME.iプレイヤーＧＨ[3, i点滅フラグ], DX.TRUE);
 				DX.SetDrawBlendMode(DX.DX_BLENDMODE_NOBLEND, 0);
 			}
 		}
