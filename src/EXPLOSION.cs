@@ -35,7 +35,7 @@ namespace tanabata
             // Dividing by 100.0 keeps the fraction: gravity is 0.00 to 0.14 per frame.
             d加速度 = (DX.GetRand(15) / 100.0);
             iカウンタ = 0;
-            GAME.seＳＥ.FlagOn(6);
+            GAME.seＳＥ.FlagOn(GAME.IＳＥ＿爆発);
         }
         public void Explode(ref int i処理数, ref int i使用数) 
         {

@@ -522,7 +522,7 @@ namespace tanabata
             for( int i=0; i<10; i++ ) {
                 // number.png is one strip of ten 10x15 glyphs. Digit n is cut from x = n*10, so
                 // the strip must hold 0 through 9 in order.
-                i数字ＧＨ[i] = DX.DerivationGraph( i*I数値画像幅, 0, 10, I数値画像高, i数字一括ＧＨ );
+                i数字ＧＨ[i] = DX.DerivationGraph( i*I数値画像幅, 0, I数値画像幅, I数値画像高, i数字一括ＧＨ );
             }
 
         //  音
@@ -848,7 +848,7 @@ namespace tanabata
 
             // This starts the intro event, which also puts the game into the event state before
             // play begins.
-            EventReady( 0 );
+            EventReady( Iイベント＿スタート );
 
             iスコア = 0;
 

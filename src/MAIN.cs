@@ -119,7 +119,7 @@ namespace tanabata
 		                // skipping slots set to -1. At least one slot must hold a real pattern or
 		                // this loop never ends.
 		                do { i移動タイプＩＤＸ++;
-        	            if (i移動タイプＩＤＸ >= 3) i移動タイプＩＤＸ = 0 ;
+        	            if (i移動タイプＩＤＸ >= GAME.IＥ移動保持最大数) i移動タイプＩＤＸ = 0 ;
             	        } while (GAME.etＥタイプ[iタイプ].i移動タイプ[i移動タイプＩＤＸ] == -1);
                     	i移動タイプ = GAME.etＥタイプ[iタイプ].i移動タイプ[i移動タイプＩＤＸ];
                     	i移動サイクル = 0;
@@ -132,7 +132,7 @@ namespace tanabata
                 	
         	    }
             	//水
-            	if ((dＸ + GAME.etＥタイプ[iタイプ].iＨサイズＸ > -50) && (dＸ - GAME.etＥタイプ[iタイプ].iＨサイズＸ < 650) && (dＹ - GAME.etＥタイプ[iタイプ].iＨサイズＹ > 600 - GAME.i水位) && (iタイプ <= 1))
+            	if ((dＸ + GAME.etＥタイプ[iタイプ].iＨサイズＸ > -50) && (dＸ - GAME.etＥタイプ[iタイプ].iＨサイズＸ < 650) && (dＹ - GAME.etＥタイプ[iタイプ].iＨサイズＹ > GAME.I画面高 - GAME.i水位) && (iタイプ <= 1))
             	{
             		i使用中フラグ = 0;
                 	i使用数--;
@@ -149,7 +149,7 @@ namespace tanabata
             	if (b無敵フラグ)
             	{
 	                i無敵カウンタ++;
-        	        if (i無敵カウンタ >= 10)
+        	        if (i無敵カウンタ >= GAME.IＥ最大無敵カウンタ)
             	    {
                 	    i無敵カウンタ = 0;
                     	b無敵フラグ = false;
@@ -285,7 +285,7 @@ namespace tanabata
 		                // Same slot rotation as movement: it wraps after slot 2, skips -1, and
 		                // needs at least one usable slot.
 		                do { i弾幕タイプＩＤＸ++;
-        	            if (i弾幕タイプＩＤＸ >= 3) i弾幕タイプＩＤＸ = 0 ;
+        	            if (i弾幕タイプＩＤＸ >= GAME.IＥ弾幕保持最大数) i弾幕タイプＩＤＸ = 0 ;
             	        } while (GAME.etＥタイプ[iタイプ].i弾幕タイプ[i弾幕タイプＩＤＸ] == -1);
                     	i弾幕タイプ = GAME.etＥタイプ[iタイプ].i弾幕タイプ[i弾幕タイプＩＤＸ];
                     	i弾幕サイクル = 0;
@@ -426,7 +426,7 @@ namespace tanabata
                     // drawn half transparent and ignores damage for 10 Move calls.
                     b無敵フラグ = true;
                     i無敵カウンタ = 0;
-                    GAME.seＳＥ.FlagOn(9);
+                    GAME.seＳＥ.FlagOn(GAME.IＳＥ＿Ｅダメージ);
 				}
 			}
 		
@@ -471,7 +471,7 @@ namespace tanabata
 
     			// The animation frame changes every 30 ticks of the shared time counter.
     			h = GAME.i時間カウンタ / 30;
-                DX.DrawGraph((int)(dＸ - GAME.etＥタイプ[iタイプ].iＨサイズＸ), (int)(dＹ - GAME.etＥタイプ[iタイプ].iＨサイズＹ), GAME.i敵ＧＨ[iＧＨ番号, h], 1);
+                DX.DrawGraph((int)(dＸ - GAME.etＥタイプ[iタイプ].iＨサイズＸ), (int)(dＹ - GAME.etＥタイプ[iタイプ].iＨサイズＹ), GAME.i敵ＧＨ[iＧＨ番号, h], DX.TRUE);
 				if (b無敵フラグ) DX.SetDrawBlendMode(DX.DX_BLENDMODE_NOBLEND,0);
 				
 				i処理数++;
@@ -510,7 +510,7 @@ namespace tanabata
 			i向き = wi向き;
 			b移動フラグ = false;
 			iタイプ = wiタイプ;
-			iＨＰ = 100;
+			iＨＰ = GAME.IＣ最大ＨＰ;
 			b無敵フラグ = false;
 			i無敵カウンタ = 0;
 		}
@@ -536,13 +536,13 @@ namespace tanabata
 			//左右移動
 			if (wi左右フラグ != 0)
 			{
-				d速度 += 0.05 * wi左右フラグ;
+				d速度 += GAME.DＣ移動速度 * wi左右フラグ;
 				i向き = wi左右フラグ;
 				b移動フラグ = true;
 			}
 			
 			//移動
-			if ((dＸ + d速度 - 32 > 0) && (dＸ + d速度 + 32 < 600))
+			if ((dＸ + d速度 - GAME.IＣＣＨサイズ > 0) && (dＸ + d速度 + GAME.IＣＣＨサイズ < GAME.I画面幅))
 			{
 				dＸ+= d速度;
 			}
@@ -554,30 +554,30 @@ namespace tanabata
 			{
 				// Negative damage heals, capped at 100.
 				iＨＰ -= iダメージ;
-				if (iＨＰ > 100) iＨＰ = 100;
+				if (iＨＰ > GAME.IＣ最大ＨＰ) iＨＰ = GAME.IＣ最大ＨＰ;
 					
 				if (iＨＰ <= 0)
 				{
 					iＨＰ = 0;
 					if (GAME.b逢瀬フラグ)
 					{
-						GAME.EventReady(81);
+						GAME.EventReady(GAME.Iイベント＿ゲームクリア２);
 					}
 					else
 					{
 						if (iタイプ == 0)
 						{
-							GAME.EventReady(92);
+							GAME.EventReady(GAME.Iイベント＿織姫ＨＰ０);
 						}
 						else
 						{
-							GAME.EventReady(91);
+							GAME.EventReady(GAME.Iイベント＿彦星ＨＰ０);
 						}
 					}
 				}
 				b無敵フラグ = true;
 				i無敵カウンタ = 0;
-				GAME.seＳＥ.FlagOn(8);
+				GAME.seＳＥ.FlagOn(GAME.IＳＥ＿Ｃダメージ);
 			}
 		}
 		
@@ -591,9 +591,9 @@ namespace tanabata
 			
 			// Only a facing of -1 draws the image as loaded; any other value draws it mirrored.
 			if (i向き == -1)
-				DX.DrawGraph((int)(dＸ - 32),(int)(dＹ - 32),GAME.iキャラＧＨ[iタイプ,h],DX.TRUE);
+				DX.DrawGraph((int)(dＸ - GAME.IＣＣＨサイズ),(int)(dＹ - GAME.IＣＣＨサイズ),GAME.iキャラＧＨ[iタイプ,h],DX.TRUE);
             else
-				DX.DrawTurnGraph((int)(dＸ - 32),(int)(dＹ - 32),GAME.iキャラＧＨ[iタイプ,h],DX.TRUE);
+				DX.DrawTurnGraph((int)(dＸ - GAME.IＣＣＨサイズ),(int)(dＹ - GAME.IＣＣＨサイズ),GAME.iキャラＧＨ[iタイプ,h],DX.TRUE);
 
 			
 			if (b無敵フラグ) DX.SetDrawBlendMode(DX.DX_BLENDMODE_NOBLEND,0);
@@ -602,7 +602,7 @@ namespace tanabata
 	
 	class BGM
 	{
-		private int[]	iＢＧＭＳＨ = new int[2] ;
+		private int[]	iＢＧＭＳＨ = new int[GAME.IＢＧＭＳＨ最大数] ;
 
 		public void Load()
 		{
@@ -619,7 +619,7 @@ namespace tanabata
 		
 		public void Stop()
 		{
-			for (int i = 0 ; i < 2 ; i++)
+			for (int i = 0 ; i < GAME.IＢＧＭＳＨ最大数 ; i++)
 			{
 				if (DX.CheckSoundMem(iＢＧＭＳＨ[i]) == 1)
 				{
@@ -636,13 +636,13 @@ namespace tanabata
 	
 	class SE
 	{
-		private int[]	iＳＥＳＨ = new int[10];
-		private bool[]	bＳＥフラグ = new bool[10];
+		private int[]	iＳＥＳＨ = new int[GAME.IＳＥＳＨ最大数];
+		private bool[]	bＳＥフラグ = new bool[GAME.IＳＥＳＨ最大数];
 
 			
 		public SE()
 		{
-			for (int i = 0 ; i < 10 ; i++)
+			for (int i = 0 ; i < GAME.IＳＥＳＨ最大数 ; i++)
 			{
 				bＳＥフラグ[i] = false;
 			}
@@ -650,20 +650,20 @@ namespace tanabata
 		
 		public void Load()
 		{
-            iＳＥＳＨ[0] = DX.LoadSoundMem(@"sound\select.wav");  //選択音
-            iＳＥＳＨ[1] = DX.LoadSoundMem(@"sound\decide.wav");  //決定音
+            iＳＥＳＨ[GAME.IＳＥ＿セレクト] = DX.LoadSoundMem(@"sound\select.wav");  //選択音
+            iＳＥＳＨ[GAME.IＳＥ＿決定] = DX.LoadSoundMem(@"sound\decide.wav");  //決定音
             iＳＥＳＨ[GAME.IＳＥ＿Ｐ弾[0]] = DX.LoadSoundMem(@"sound\shot.wav");        //ショット音
             iＳＥＳＨ[GAME.IＳＥ＿Ｐ弾[1]] = DX.LoadSoundMem(@"sound\laser2.wav");      //レーザー音
             iＳＥＳＨ[GAME.IＳＥ＿Ｐ弾[2]] = DX.LoadSoundMem(@"sound\capture.wav");     //リフレクト音
-            iＳＥＳＨ[6] = DX.LoadSoundMem(@"sound\explosion.wav"); //爆発音
-            iＳＥＳＨ[7] = DX.LoadSoundMem(@"sound\pdamage.wav");    //自機ダメージ音
-            iＳＥＳＨ[8] = DX.LoadSoundMem(@"sound\cdamage.wav");    //防衛ダメージ音
-            iＳＥＳＨ[9] = DX.LoadSoundMem(@"sound\edamage.wav");      //敵ダメ音
+            iＳＥＳＨ[GAME.IＳＥ＿爆発] = DX.LoadSoundMem(@"sound\explosion.wav"); //爆発音
+            iＳＥＳＨ[GAME.IＳＥ＿Ｐダメージ] = DX.LoadSoundMem(@"sound\pdamage.wav");    //自機ダメージ音
+            iＳＥＳＨ[GAME.IＳＥ＿Ｃダメージ] = DX.LoadSoundMem(@"sound\cdamage.wav");    //防衛ダメージ音
+            iＳＥＳＨ[GAME.IＳＥ＿Ｅダメージ] = DX.LoadSoundMem(@"sound\edamage.wav");      //敵ダメ音
 
             // Volumes use DxLib's 0 to 255 scale.
             DX.ChangeVolumeSoundMem(30, iＳＥＳＨ[GAME.IＳＥ＿Ｐ弾[0]]);
             DX.ChangeVolumeSoundMem(60, iＳＥＳＨ[GAME.IＳＥ＿Ｐ弾[1]]);
-            DX.ChangeVolumeSoundMem(60, iＳＥＳＨ[9]);
+            DX.ChangeVolumeSoundMem(60, iＳＥＳＨ[GAME.IＳＥ＿Ｅダメージ]);
 
         }
 		
@@ -678,7 +678,7 @@ namespace tanabata
 		
 		public void Play()
 		{
-			for (int i = 0 ; i < 10 ; i++)
+			for (int i = 0 ; i < GAME.IＳＥＳＨ最大数 ; i++)
 			{
 				if (bＳＥフラグ[i])
 				{
