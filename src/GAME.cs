@@ -817,9 +817,9 @@ namespace tanabata
             chキャラ[0].Init( 32, 510, 1, 0 );
             chキャラ[1].Init( 568, 510, -1, 1 );
 
-            // This sets the spawn interval in frames (480). It must be nonzero because
+            // This sets the spawn interval to 480 frames. It must be nonzero because
             // E_Appearance takes a modulo by it.
-            iＥ出現単位 = IＰ移動Ｙ上限;
+            iＥ出現単位 = 480;
             for( int i=0; i<IＥ最大数; i++ ) {
                 en敵[i].SetValidFlag( DX.FALSE );
             }
@@ -1766,11 +1766,11 @@ namespace tanabata
                 DX.DrawString( I窓ベースＸ+225, I窓ベースＹ+70, "タイトルに戻る", DX.GetColor( 255,255,255 ) );
                 DX.DrawString( I窓ベースＸ+195, I窓ベースＹ+40+30*iカーソル位置, "⇒", DX.GetColor( 255,255,255 ) );
             } else if( iゲーム状態 == I状態＿ゲームクリア ) {       //ゲームクリア
-                DX.DrawGraph( I枠ベースＹ+150, I窓ベースＹ-102, i汎用ＧＨ[IＧＨ汎＿結果窓], DX.FALSE );
+                DX.DrawGraph( IマップベースＸ+150, I窓ベースＹ-102, i汎用ＧＨ[IＧＨ汎＿結果窓], DX.FALSE );
 
-                NumDraw( iＰ撃破数, I枠ベースＹ+345, I窓ベースＹ-10, I撃破桁数 );
-                NumDraw( iＰリフレクト数, I枠ベースＹ+345, I窓ベースＹ+45, Iリフレクト桁数 );
-                NumDraw( iＰ最大リフレクト数, I枠ベースＹ+345, I窓ベースＹ+100, Iリフレクト桁数 );
+                NumDraw( iＰ撃破数, IマップベースＸ+345, I窓ベースＹ-10, I撃破桁数 );
+                NumDraw( iＰリフレクト数, IマップベースＸ+345, I窓ベースＹ+45, Iリフレクト桁数 );
+                NumDraw( iＰ最大リフレクト数, IマップベースＸ+345, I窓ベースＹ+100, Iリフレクト桁数 );
                 if( iクリアカウンタ >= I最大クリアカウンタ ) {
                     DX.DrawString( I窓ベースＸ+175, I窓ベースＹ+155, "決定キーを押して下さい", DX.GetColor( 255,255,255 ) );
                 }
