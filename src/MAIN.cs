@@ -583,17 +583,13 @@ namespace tanabata
 		
 		public void Draw()
 		{
-			int	h;
-			
-			h = 0;
-			
 			if (b無敵フラグ) DX.SetDrawBlendMode(DX.DX_BLENDMODE_ALPHA, 127);
 			
 			// Only a facing of -1 draws the image as loaded; any other value draws it mirrored.
 			if (i向き == -1)
-				DX.DrawGraph((int)(dＸ - GAME.IＣＣＨサイズ),(int)(dＹ - GAME.IＣＣＨサイズ),GAME.iキャラＧＨ[iタイプ,h],DX.TRUE);
+				DX.DrawGraph((int)(dＸ - GAME.IＣＣＨサイズ),(int)(dＹ - GAME.IＣＣＨサイズ),GAME.iキャラＧＨ[iタイプ,0],DX.TRUE);
             else
-				DX.DrawTurnGraph((int)(dＸ - GAME.IＣＣＨサイズ),(int)(dＹ - GAME.IＣＣＨサイズ),GAME.iキャラＧＨ[iタイプ,h],DX.TRUE);
+				DX.DrawTurnGraph((int)(dＸ - GAME.IＣＣＨサイズ),(int)(dＹ - GAME.IＣＣＨサイズ),GAME.iキャラＧＨ[iタイプ,0],DX.TRUE);
 
 			
 			if (b無敵フラグ) DX.SetDrawBlendMode(DX.DX_BLENDMODE_NOBLEND,0);
